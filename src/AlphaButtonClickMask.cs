@@ -48,7 +48,7 @@ public class AlphaButtonClickMask : MonoBehaviour, ICanvasRaycastFilter
 		RectTransformUtility.ScreenPointToLocalPointInRectangle(_image.rectTransform, sp, eventCamera, out local);
 
 		//normalise the coordinates
-		Vector2 pivotCoord = new Vector2(1 + (local.x)  / _image.rectTransform.rect.width, 1 + (local.y) / _image.rectTransform.rect.height);
+		Vector2 pivotCoord = new Vector2(_image.rectTransform.pivot.x + (local.x)  / _image.rectTransform.rect.width, _image.rectTransform.pivot.y + (local.y) / _image.rectTransform.rect.height);
 
 		//get the absolute coordinates in the Texture2D
 		Vector2 textCoord = new Vector2(_image.sprite.rect.x + pivotCoord.x * (_image.sprite.rect.width), _image.sprite.rect.y + pivotCoord.y * (_image.sprite.rect.height));

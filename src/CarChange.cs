@@ -61,7 +61,7 @@ public class CarChange : MonoBehaviour
 		for (int i = 0; i < cameraTargets.Length; i++) {
 			cameraTargets [i].transform.parent.gameObject.SetActive (false);
 		}
-		objectiveText.GetComponent<Typing1>().Typer (messages [0], 0.2f);
+		objectiveText.GetComponent<Typing1>().Typer (messages [unlockLevelNum - 1], 0.2f);
 
 		AudioListener.volume = 1;
 		Time.timeScale = 1;		

@@ -1,0 +1,6 @@
+/// <summary>
+/// The same typing effect, under the name level selection uses.
+/// </summary>
+public class Typing1 : Typing
+{
+}
