@@ -224,6 +224,7 @@ public class CarChange : MonoBehaviour
 	public void Later()
 	{
 		rateUs.SetActive (false);
+		isRateUS = false;
 	}
 
 	#region Shop

@@ -24,15 +24,14 @@ public class ForkLiftController : MonoBehaviour
              
             // Stops once y reaches 2. A single frame's step can overshoot that limit, since
             // nothing clamps the value.
-            if(lifter.transform.localPosition.y >= -2.347189f && lifter.transform.localPosition.y < 2)
+            if(lifter.transform.localPosition.y < 2)
             lifter.transform.Translate(Vector3.up * speed * Time.deltaTime);
         }
 
         if (input < -0.25 )
         {
-            // The lower limit is -2.3, so after it is crossed the fork can neither rise nor fall,
-            // because raising needs at least -2.347189.
-            if (lifter.transform.localPosition.y >= -2.3f && lifter.transform.localPosition.y <= 2.13257f)
+            // Stops once y falls below the lower limit, -2.3.
+            if (lifter.transform.localPosition.y >= -2.3f)
                 lifter.transform.Translate(Vector3.up * -speed * Time.deltaTime);
         }
 

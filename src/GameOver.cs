@@ -27,8 +27,8 @@ public class GameOver : MonoBehaviour
 			level_Completed.SetActive(true);
 
 			// Unlocks the next level only when the level just played is the highest one unlocked,
-			// so replaying an older level unlocks nothing.
-			if (PlayerPrefs.GetInt("UnlockedLevel") == PlayerPrefs.GetInt("Level"))
+			// so replaying an older level unlocks nothing, and level 10, the last, unlocks nothing.
+			if (PlayerPrefs.GetInt("UnlockedLevel") == PlayerPrefs.GetInt("Level") && levelpref < 10)
 			{
 				PlayerPrefs.SetInt("UnlockedLevel", PlayerPrefs.GetInt("UnlockedLevel") + 1);
 			}

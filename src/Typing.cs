@@ -19,11 +19,15 @@ public class Typing : MonoBehaviour
     IEnumerator TypeText(string message, float delay)
     {
         Text text = GetComponent<Text>();
-        text.text = "";
+        string typed = "";
+        text.text = typed;
         foreach (char letter in message)
         {
             yield return new WaitForSeconds(delay);
-            text.text += letter;
+            // Another script wrote the text meanwhile: that text stays, and the typing ends.
+            if (text.text != typed) yield break;
+            typed += letter;
+            text.text = typed;
         }
     }
 }

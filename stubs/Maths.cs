@@ -120,6 +120,11 @@ public struct Quaternion : IEquatable<Quaternion>
         float n = Dot(q, q);
         return n == 0 ? identity : new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n);
     }
+    public static Quaternion Normalize(Quaternion q)
+    {
+        float n = (float)Math.Sqrt(Dot(q, q));
+        return n < 1e-6f ? identity : new Quaternion(q.x / n, q.y / n, q.z / n, q.w / n);
+    }
     public static float Dot(Quaternion a, Quaternion b) => a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w;
     public static float Angle(Quaternion a, Quaternion b)
     {

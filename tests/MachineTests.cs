@@ -119,6 +119,8 @@ public class MachineTests : Frames
         Near(10, X(c.boom)); Near(0, X(c.dipper)); Near(65, X(c.bucket));
         Near(0, X(d.boom)); Near(80, X(d.bucket));
         Near(-2.3f, f.lifter.transform.localPosition.y, 0.06f);
+        Hold(10, "Vertical_1", 1);
+        Near(-1.8f, f.lifter.transform.localPosition.y, 0.06f);
     }
 
     [Fact]

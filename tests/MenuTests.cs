@@ -82,6 +82,10 @@ public class MenuTests : Frames
         c.OnShop(); c.OnFreeCashPanel(); Esc(); Assert.True(!c.freeCashPanel.activeSelf && c.shopPanel.activeSelf);
         Esc(); Assert.False(c.shopPanel.activeSelf);
         Esc(); Assert.Equal("Main Menu", Active);
+        Prefs(("ShowRateUsPanel", 1));
+        Open("Level Selection"); c = F<CarChange>();
+        Host.Wait(0.5f); c.Later(); c.OnShop(); Esc(); Assert.False(c.shopPanel.activeSelf);
+        Esc(); Assert.Equal("Main Menu", Active);
         Prefs(("ShowRateUsPanel", 1), ("RateUs", 1));
         Open("Level Selection");
         Host.Wait(1f); Assert.False(F<CarChange>().rateUs.activeSelf);
@@ -97,6 +101,7 @@ public class MenuTests : Frames
         c.LeftFun(); Host.Wait(20f); Assert.Equal(Scenes.objectives[1], c.objectiveText.text);
         c.RightFun(); Assert.False(c.lockImage.activeSelf);
         c.RightFun(); Assert.True(c.lockImage.activeSelf);
+        Host.Wait(3f); Assert.Equal("Unlock It First", c.objectiveText.text);
         c.LeftFun(); Assert.False(c.lockImage.activeSelf);
         c.NextBtnFun(); Host.Step();
         Assert.Equal(("Level3", 3), (Active, PlayerPrefs.GetInt("Level")));
@@ -168,7 +173,9 @@ public class MenuTests : Frames
         Open("GameOver"); Assert.Equal(3, PlayerPrefs.GetInt("UnlockedLevel"));
         Prefs(("Level", 10), ("UnlockedLevel", 10));
         Open("GameOver");
-        Assert.False(F<GameOver>().next.GetComponent<Button>().interactable);
+        Assert.Equal((false, 10), (F<GameOver>().next.GetComponent<Button>().interactable, PlayerPrefs.GetInt("UnlockedLevel")));
+        F<GameOver>().MenuFun(); Host.Step(2); Assert.Equal("10/10", F<CarChange>().missionNum.text);
+        Esc(); Assert.Equal("Main Menu", Active);
     }
 
     [Fact]
