@@ -140,9 +140,7 @@ public struct Quaternion : IEquatable<Quaternion>
         {   // forward parallel to upwards: shortest rotation taking (0,0,1) onto f
             if (f.z < -0.999999f) return new Quaternion(0, 1, 0, 0);
             Vector3 c = Vector3.Cross(Vector3.forward, f);
-            Quaternion q = new Quaternion(c.x, c.y, c.z, 1 + f.z);
-            float n = (float)Math.Sqrt(Dot(q, q));
-            return new Quaternion(q.x / n, q.y / n, q.z / n, q.w / n);
+            return Normalize(new Quaternion(c.x, c.y, c.z, 1 + f.z));
         }
         r = r.normalized;
         Vector3 u = Vector3.Cross(f, r); // rotation matrix columns: r, u, f
