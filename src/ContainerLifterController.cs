@@ -117,10 +117,12 @@ public class ContainerLifterController : MonoBehaviour
         }
 
 
-        // Retracting has no order and no flags, so all three stages move back together, each
-        // inside its own range.
+        // Retracting has no order, so all three stages move back together, each inside its own
+        // range; it clears the flags, so the next extension runs in order again.
         if (armsValue < -0.25)
         {
+            isarm1 = false;
+            isarm2 = false;
 
             // Ranges are kept per stage; a stage outside its range stops, since nothing clamps the
             // position.

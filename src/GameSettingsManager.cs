@@ -146,8 +146,8 @@ public class GameSettingsManager : MonoBehaviour {
 
 
     /// <summary>
-    /// Restores the four values read in Awake. The sources and glows already switched are left as
-    /// they are.
+    /// Restores the four values read in Awake and applies them again: sources, glows, steering,
+    /// graphics label and quality level, and the value the arrows move.
     /// </summary>
     public void CancelSettings()
     {
@@ -158,7 +158,8 @@ public class GameSettingsManager : MonoBehaviour {
         PlayerPrefs.SetInt("Controls", controlsValue);
         PlayerPrefs.SetInt("Sound" , soundsValue);
         PlayerPrefs.SetInt("Music" , musicValue);
- 
+        tempValueofGraphics = gfxValue;
+        CheckSettings();
     }
  
     public void SetGfxRight()

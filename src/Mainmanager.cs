@@ -176,8 +176,7 @@ public class MainManager : MonoBehaviour
     }
     public void OnPrivacyPolicyVisit()
     {
-        // Clears the consent flag but leaves the panel open.
-        isPrivacyPolicy = false;
+        // Leaves the panel and its flag as they are, so Escape still closes it.
         Application.OpenURL("https://docs.google.com/document/d/PRIVACY_POLICY_DOCUMENT_ID/edit");
     }
     public void OnShop()

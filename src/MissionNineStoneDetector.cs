@@ -18,7 +18,7 @@ public class MissionNineStoneDetector : MonoBehaviour
         {
             counter++;
 
-            if (counter > 4)
+            if (counter == 5)
             {
                 // Disables the one floor detector found, so that floor can no longer fail the
                 // mission.

@@ -139,6 +139,10 @@ public class MachineTests : Frames
         var was = new[] { l.arm1, l.arm2, l.arm3 }.Select(Px).ToArray();
         Hold(10, "Vertical_2", -1);
         Assert.All(new[] { l.arm1, l.arm2, l.arm3 }.Select((a, i) => was[i] - Px(a)), m => Near(1, m, 0.01f));
+        Hold(300, "Vertical_2", -1);
+        was = new[] { l.arm1, l.arm2, l.arm3 }.Select(Px).ToArray();
+        Hold(10, "Vertical_2", 1);
+        Near(was[0] + 1, Px(l.arm1), 0.01f); Assert.Equal((was[1], was[2]), (Px(l.arm2), Px(l.arm3)));
     }
 
     [Fact]
