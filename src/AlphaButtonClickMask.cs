@@ -14,29 +14,29 @@ public class AlphaButtonClickMask : MonoBehaviour, ICanvasRaycastFilter
 	{
 		_image = GetComponent<Image>();
 		// GetPixelBilinear in IsRaycastLocationValid needs a texture with Read/Write enabled.
-		Texture2D b = _image.sprite.texture;
-		bool valid = false;
-		if (b != null)
+		Texture2D texture = _image.sprite.texture;
+		bool invalid = false;
+		if (texture != null)
 		{
 			try
 			{
 				// This is only a probe: GetPixels32 throws UnityException when the texture is not
 				// readable.
-				b.GetPixels32();
+				texture.GetPixels32();
 			}
 			catch (UnityException e)
 			{
 				Debug.LogError(e.Message);
-				valid = true;
+				invalid = true;
 			}
 
 		}
 		else
 		{
-			valid = true;
+			invalid = true;
 		}
 
-		if (valid)
+		if (invalid)
 		{
 			Debug.LogError("This script need an Image with a readbale Texture2D to work.");
 		}

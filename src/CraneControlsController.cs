@@ -16,8 +16,8 @@ public class CraneControlsController: MonoBehaviour
     public float inputValue;
 
     float cabRotationInput;
-    float DipperRoationInput;
-    float bucketRotaionInput;
+    float dipperRotationInput;
+    float bucketRotationInput;
     float boomRotationInput;
 
     void Start()
@@ -29,7 +29,7 @@ public class CraneControlsController: MonoBehaviour
     {
         GetInput();
         
-        craneInputControl(cabRotationInput,DipperRoationInput,bucketRotaionInput,boomRotationInput);
+        craneInputControl(cabRotationInput,dipperRotationInput,bucketRotationInput,boomRotationInput);
        
     }
 
@@ -38,8 +38,8 @@ public class CraneControlsController: MonoBehaviour
         
              
          cabRotationInput= CrossPlatformInputManager.GetAxis("Horizontal_crane1");
-         DipperRoationInput = CrossPlatformInputManager.GetAxis("Vertical_crane1");
-         bucketRotaionInput = CrossPlatformInputManager.GetAxis("Horizontal_crane");
+         dipperRotationInput = CrossPlatformInputManager.GetAxis("Vertical_crane1");
+         bucketRotationInput = CrossPlatformInputManager.GetAxis("Horizontal_crane");
          boomRotationInput = CrossPlatformInputManager.GetAxis("Vertical_crane");
 
 
@@ -50,7 +50,7 @@ public class CraneControlsController: MonoBehaviour
     /// The parameters hide the fields of the same name, so the values read in GetInput come in
     /// through the call.
     /// </summary>
-    void craneInputControl(float cabRotationInput, float DipperRoationInput, float bucketRotaionInput, float boomRotationInput)
+    void craneInputControl(float cabRotationInput, float dipperRotationInput, float bucketRotationInput, float boomRotationInput)
     {
         if (cabRotationInput > inputValue)
         {
@@ -76,14 +76,14 @@ public class CraneControlsController: MonoBehaviour
                 boom.transform.Rotate(Vector3.right * speed * Time.deltaTime);
             }
         }
-        if (DipperRoationInput > inputValue)
+        if (dipperRotationInput > inputValue)
         {
             if (dipper.transform.localEulerAngles.x >= 272 || dipper.transform.localEulerAngles.x <= 36)
             {
                 dipper.transform.Rotate(Vector3.right * -speed * Time.deltaTime);
             }
         }
-        if (DipperRoationInput < -inputValue)
+        if (dipperRotationInput < -inputValue)
         {
             // x is never below 0, so the lower half allows only exactly 0 and the dipper stops
             // once it leaves 270..360.
@@ -92,14 +92,14 @@ public class CraneControlsController: MonoBehaviour
                 dipper.transform.Rotate(Vector3.right * speed * Time.deltaTime);
             }
         }
-        if (bucketRotaionInput > inputValue)
+        if (bucketRotationInput > inputValue)
         {
             if (bucket.transform.localEulerAngles.x >= 275 || bucket.transform.localEulerAngles.x <= 70)
             {
                 bucket.transform.Rotate(Vector3.right * -speed * Time.deltaTime);
             }
         }
-        if (bucketRotaionInput < -inputValue)
+        if (bucketRotationInput < -inputValue)
         {
             if (bucket.transform.localEulerAngles.x >= 272 || bucket.transform.localEulerAngles.x <= 65)
             {

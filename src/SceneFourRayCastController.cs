@@ -37,7 +37,7 @@ public class SceneFourRayCastController : MonoBehaviour
                     hoodObj.controls.GetComponent<CanvasGroup>().alpha = 0f;
                     hoodObj.controls.GetComponent<CanvasGroup>().blocksRaycasts = false;
                     LeanTween.move(SceneFourManager.instance.missionCompleted.GetComponent<RectTransform>(), new Vector3(0, 0, 0), .5f).setEaseSpring().setIgnoreTimeScale(true);
-                    LeanTween.delayedCall(2f, MoveGoodJob).setIgnoreTimeScale(true);
+                    LeanTween.delayedCall(2f, GameComplete).setIgnoreTimeScale(true);
                 }
             }
         }
@@ -57,7 +57,7 @@ public class SceneFourRayCastController : MonoBehaviour
         hoodObj.gameOver = true;
     }
 
-    void MoveGoodJob()
+    void GameComplete()
     {
         hoodObj.endPosition = true;
     }
