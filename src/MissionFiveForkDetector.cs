@@ -15,7 +15,7 @@ public class MissionFiveForkDetector : MonoBehaviour
     /// </summary>
     private void OnTriggerEnter(Collider other)
     {
-        if (other.GetComponent<Collider>().tag == "Fork")
+        if (other.tag == "Fork")
         {
             fiveSceneManagerObj.ShowNextParking();
         }

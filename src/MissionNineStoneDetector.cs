@@ -14,7 +14,7 @@ public class MissionNineStoneDetector : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        if (other.GetComponent<Collider>().tag == "Stone")
+        if (other.tag == "Stone")
         {
             counter++;
 

@@ -14,7 +14,7 @@ public class MissionThreeForkDetector : MonoBehaviour
     {
         // Only a collider tagged "Fork" advances the route, moves the arrow to its next target and
         // switches this detector off.
-        if (other.GetComponent<Collider>().tag == "Fork")
+        if (other.tag == "Fork")
         {
             threeSceneManagerObj.ShowNextParking();
             FollowArrowScript.instance.targetCounter++;

@@ -21,7 +21,7 @@ public class ParkingsTriggerDetector : MonoBehaviour
     private void OnTriggerEnter(Collider other)
     {
         // Each "Rod" counts once, because its collider is disabled right after.
-        if (other.GetComponent<Collider>().tag == "Rod")
+        if (other.tag == "Rod")
         {
             number++;
             

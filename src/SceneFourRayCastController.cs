@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 
 public class SceneFourRayCastController : MonoBehaviour
@@ -28,8 +27,8 @@ public class SceneFourRayCastController : MonoBehaviour
                 SceneFourManager.instance.parkingImage.gameObject.SetActive(true);
                 // Fill grows by 0.05 per frame on the spot, so it takes about 20 frames. Image
                 // clamps fillAmount to 1, so the equality check can hold.
-                SceneFourManager.instance.parkingImage.GetComponent<Image>().fillAmount += 0.05f;
-                if (SceneFourManager.instance.parkingImage.GetComponent<Image>().fillAmount == 1)
+                SceneFourManager.instance.parkingImage.fillAmount += 0.05f;
+                if (SceneFourManager.instance.parkingImage.fillAmount == 1)
                 {
                     SceneFourManager.instance.parkingImage.gameObject.SetActive(false);
                     // Freezes the car before the win panel shows.

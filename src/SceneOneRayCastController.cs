@@ -1,5 +1,4 @@
 using UnityEngine;
-using UnityEngine.UI;
 using Application = UnityEngine.Device.Application;
 
 /// <summary>
@@ -35,10 +34,10 @@ public class SceneOneRayCastController : MonoBehaviour
                 SceneOneManager.instance.parkingImage.gameObject.SetActive(true);
                 // Grows by 0.05 per frame while over the spot, so about 20 frames of standing on
                 // it fill the ring.
-                SceneOneManager.instance.parkingImage.GetComponent<Image>().fillAmount += 0.05f;
+                SceneOneManager.instance.parkingImage.fillAmount += 0.05f;
                 // Relies on the Image clamping fillAmount to 1, so the exact comparison is reached
                 // once the ring is full.
-                if (SceneOneManager.instance.parkingImage.GetComponent<Image>().fillAmount == 1)
+                if (SceneOneManager.instance.parkingImage.fillAmount == 1)
                 {
                     // Hides the spot's parent so the ray stops hitting it and the same spot cannot
                     // count twice.
@@ -55,14 +54,14 @@ public class SceneOneRayCastController : MonoBehaviour
                     { 
                         LeanTween.delayedCall(2.5f, MoveMissionComplete).setIgnoreTimeScale(true);
                         SceneOneManager.instance.parkingImage.gameObject.SetActive(false);
-                        SceneOneManager.instance.parkingImage.GetComponent<Image>().fillAmount = 0;
+                        SceneOneManager.instance.parkingImage.fillAmount = 0;
                         SceneOneHoodShript.instance.controls.GetComponent<CanvasGroup>().alpha = 0;
                         SceneOneHoodShript.instance.controls.GetComponent<CanvasGroup>().blocksRaycasts = false;
                     }
                     else 
                     {
                         SceneOneManager.instance.parkingImage.gameObject.SetActive(false);
-                        SceneOneManager.instance.parkingImage.GetComponent<Image>().fillAmount = 0;
+                        SceneOneManager.instance.parkingImage.fillAmount = 0;
                     }
                 }
             }
