@@ -25,7 +25,7 @@ public class MissionNineStoneDetector : MonoBehaviour
                 FindObjectOfType<MissionNineTriggerDetector>().gameObject.SetActive(false);
                 SceneOneHoodShript.instance.controls.GetComponent<CanvasGroup>().alpha = 0f;
                 SceneOneHoodShript.instance.controls.GetComponent<CanvasGroup>().blocksRaycasts = false;
-                LeanTween.move(MissionNineManager.instance.gameComplete.GetComponent<RectTransform>(), new Vector3(0, 0, 0), .5f).setEaseSpring().setIgnoreTimeScale(true);
+                LeanTween.move(MissionNineManager.instance.gameComplete.GetComponent<RectTransform>(), Vector3.zero, .5f).setEaseSpring().setIgnoreTimeScale(true);
                 // Unlike the other delays, this one follows time scale.
                 LeanTween.delayedCall(2f, GameComplete);
             }

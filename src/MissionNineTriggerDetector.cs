@@ -29,7 +29,7 @@ public class MissionNineTriggerDetector : MonoBehaviour
             {
                 SceneOneHoodShript.instance.controls.GetComponent<CanvasGroup>().alpha = 0f;
                 SceneOneHoodShript.instance.controls.GetComponent<CanvasGroup>().blocksRaycasts = false;
-                LeanTween.move(SceneOneHoodShript.instance.missionFailed.GetComponent<RectTransform>(), new Vector3(0, 0, 0), .5f).setEaseSpring().setIgnoreTimeScale(true);
+                LeanTween.move(SceneOneHoodShript.instance.missionFailed.GetComponent<RectTransform>(), Vector3.zero, .5f).setEaseSpring().setIgnoreTimeScale(true);
                 LeanTween.delayedCall(2f, GameFailed);
             }
         }

@@ -37,7 +37,7 @@ public class ParkingsTriggerDetector : MonoBehaviour
             // drop the current parking.
             if (number == 3)
             {
-                LeanTween.move(MissionFiveManager.instance.missionComplete.GetComponent<RectTransform>(), new Vector3(0, 0, 0), 1f).setEaseSpring().setIgnoreTimeScale(true);
+                LeanTween.move(MissionFiveManager.instance.missionComplete.GetComponent<RectTransform>(), Vector3.zero, 1f).setEaseSpring().setIgnoreTimeScale(true);
                 LeanTween.delayedCall(2f, GameComplete).setIgnoreTimeScale(true);
                 SceneOneHoodShript.instance.controls.GetComponent<CanvasGroup>().alpha = 0f;
                 SceneOneHoodShript.instance.controls.GetComponent<CanvasGroup>().blocksRaycasts = false;

@@ -41,7 +41,7 @@ public class RayCastControllerM8 : MonoBehaviour
                     transform.GetComponentInParent<Rigidbody>().isKinematic = true;
                     SceneOneHoodShript.instance.controls.GetComponent<CanvasGroup>().alpha = 0f;
                     SceneOneHoodShript.instance.controls.GetComponent<CanvasGroup>().blocksRaycasts = false;
-                    LeanTween.move(missionComplete.GetComponent<RectTransform>(), new Vector3(0, 0, 0), 1f).setEaseSpring().setIgnoreTimeScale(true);
+                    LeanTween.move(missionComplete.GetComponent<RectTransform>(), Vector3.zero, 1f).setEaseSpring().setIgnoreTimeScale(true);
                     // Switches scene after 5 s, ignoring time scale.
                     LeanTween.delayedCall(5f, GameComplete).setIgnoreTimeScale(true);
                 }

@@ -35,7 +35,7 @@ public class SceneFourRayCastController : MonoBehaviour
                     transform.GetComponentInParent<Rigidbody>().isKinematic = true;
                     hoodObj.controls.GetComponent<CanvasGroup>().alpha = 0f;
                     hoodObj.controls.GetComponent<CanvasGroup>().blocksRaycasts = false;
-                    LeanTween.move(SceneFourManager.instance.missionCompleted.GetComponent<RectTransform>(), new Vector3(0, 0, 0), .5f).setEaseSpring().setIgnoreTimeScale(true);
+                    LeanTween.move(SceneFourManager.instance.missionCompleted.GetComponent<RectTransform>(), Vector3.zero, .5f).setEaseSpring().setIgnoreTimeScale(true);
                     LeanTween.delayedCall(2f, GameComplete).setIgnoreTimeScale(true);
                 }
             }
@@ -45,7 +45,7 @@ public class SceneFourRayCastController : MonoBehaviour
             // No ground within 2 units fails the mission after 2 s.
             hoodObj.controls.GetComponent<CanvasGroup>().alpha = 0f;
             hoodObj.controls.GetComponent<CanvasGroup>().blocksRaycasts = false;
-            LeanTween.move(hoodObj.missionFailed.GetComponent<RectTransform>(), new Vector3(0, 0, 0), .5f).setEaseSpring().setIgnoreTimeScale(true);
+            LeanTween.move(hoodObj.missionFailed.GetComponent<RectTransform>(), Vector3.zero, .5f).setEaseSpring().setIgnoreTimeScale(true);
             LeanTween.delayedCall(2f, GameOver).setIgnoreTimeScale(true);
 
         }

@@ -45,7 +45,7 @@ public class SceneOneRayCastController : MonoBehaviour
                     GetComponentInParent<RCC_CarControllerV3>().canControl = false;
                     GetComponentInParent<Rigidbody>().isKinematic = true;
 
-                    LeanTween.move(SceneOneManager.instance.goodJob.GetComponent<RectTransform>(), new Vector3(0, 0, 0), 0.5f).setEaseSpring().setIgnoreTimeScale(true);
+                    LeanTween.move(SceneOneManager.instance.goodJob.GetComponent<RectTransform>(), Vector3.zero, 0.5f).setEaseSpring().setIgnoreTimeScale(true);
                     LeanTween.delayedCall(1.5f, MoveGoodJob).setIgnoreTimeScale(true);
                     count++;
                     // The second finished spot ends the mission: the banner follows after 2.5 s
@@ -81,7 +81,7 @@ public class SceneOneRayCastController : MonoBehaviour
 
     void MoveMissionComplete()
     {
-        LeanTween.move(SceneOneManager.instance.missionComplete.GetComponent<RectTransform>(), new Vector3(0, 0, 0), 0.5f).setEaseSpring().setIgnoreTimeScale(true);
+        LeanTween.move(SceneOneManager.instance.missionComplete.GetComponent<RectTransform>(), Vector3.zero, 0.5f).setEaseSpring().setIgnoreTimeScale(true);
         LeanTween.delayedCall(2, MissionComplete).setIgnoreTimeScale(true);
     }
 
